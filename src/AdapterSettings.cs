@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Management.Infrastructure;
 using System.Drawing;
+using Intel.PROSet.CommonInterface;
 
 namespace Intel.Network
 {

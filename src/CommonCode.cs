@@ -62,6 +62,14 @@ namespace Intel.Network
         }
 
         /// <summary>
+        /// Capability numbers an adapter lists in its Capabilities, tested with IsCapabilityPresent.
+        /// </summary>
+        public enum DEVICE_CAPABILITY
+        {
+            EncapsulatedPacketTaskOffloadNvgre = 107,
+        }
+
+        /// <summary>
         /// Gets an array of CIM Instance objects whose property with the specified name has the specified value. 
         /// No property checking is done. It is possible to pass in a nonsensical argument and have zero objects 
         /// returned.
