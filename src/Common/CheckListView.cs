@@ -39,8 +39,8 @@ namespace Common
             }
             else if (AllowManualSorting)
             {
-                // A click on the sorted column reverses the order; another column starts ascending.
-                m_SortOrder = (e.Column == SortColumn && m_SortOrder == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending;
+                // A click on the column already sorted by reverses the order; the first sort is ascending.
+                m_SortOrder = (ListViewItemSorter != null && e.Column == SortColumn && m_SortOrder == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending;
                 SortColumn = e.Column;
                 ListViewItemSorter = new ListViewItemComparer(SortColumn, m_SortOrder);
                 Sort();

@@ -258,23 +258,26 @@ namespace PROSetACU.Tests
 
                 Port.Value = 443;
                 Assert.Equal(new[] { OutputMessages.ACULLIPortDup }, Answer(() => Click(Find<PictureBox>(Window, "LLIPortAdd"))));
-                Port.Value = 1000;
-                Click(Find<PictureBox>(Window, "LLIPortAdd"));
-                Assert.Equal(new[] { "80", "443", "1000" }, (string[])Settings(Window).m_ModifiedSettingList[0].ModifiedSetting.CimInstanceProperties["RegistryValue"].Value);
+                foreach (int iPort in new[] { 1000, 9 })
+                {
+                    Port.Value = iPort;
+                    Click(Find<PictureBox>(Window, "LLIPortAdd"));
+                }
+                Assert.Equal(new[] { "80", "443", "1000", "9" }, (string[])Settings(Window).m_ModifiedSettingList[0].ModifiedSetting.CimInstanceProperties["RegistryValue"].Value);
 
                 // Ports sort as numbers, a second click reversing the order.
                 Raise(Ports, "OnColumnClick", new ColumnClickEventArgs(1));
-                Assert.Equal(new[] { "1000", "443", "80" }, Listed());
+                Assert.Equal(new[] { "9", "80", "443", "1000" }, Listed());
                 Raise(Ports, "OnColumnClick", new ColumnClickEventArgs(1));
-                Assert.Equal(new[] { "80", "443", "1000" }, Listed());
+                Assert.Equal(new[] { "1000", "443", "80", "9" }, Listed());
 
                 Raise(Ports, "OnColumnClick", new ColumnClickEventArgs(0));
                 Assert.Equal(CheckBoxState.CheckedNormal, Ports.HeaderCheckbox);
                 Assert.All(Ports.Items.Cast<ListViewItem>(), x => Assert.True(x.Checked));
                 Ports.Items[0].Checked = false;
                 Find<Button>(Window, "LLIPortRemoveButton").PerformClick();
-                Assert.Equal(new[] { "80" }, Listed());
-                Assert.Equal(new[] { "80" }, (string[])Settings(Window).m_ModifiedSettingList[0].ModifiedSetting.CimInstanceProperties["RegistryValue"].Value);
+                Assert.Equal(new[] { "1000" }, Listed());
+                Assert.Equal(new[] { "1000" }, (string[])Settings(Window).m_ModifiedSettingList[0].ModifiedSetting.CimInstanceProperties["RegistryValue"].Value);
 
                 for (int iPort = 1; iPort < 8; iPort++)
                 {
