@@ -113,9 +113,7 @@ namespace Intel.Network
         private void AdapterTree_AfterSelect(object sender, TreeViewEventArgs e)
         {
             // Changes pending on the adapter left behind are dropped.
-            m_AdapterSettings.m_ModifiedSettingList.Clear();
-            SetControlEnabled(ApplyChanges, false);
-            SetControlEnabled(DiscardChanges, false);
+            DropPendingChanges();
 
             m_SelectedMiniport = m_AdapterObjects[e.Node.Index];
             bool bRecovery = m_ErrorObjects.Contains(m_SelectedMiniport);
@@ -183,8 +181,13 @@ namespace Intel.Network
 
         private void DiscardChanges_Click(object sender, EventArgs e)
         {
-            m_AdapterSettings.m_ModifiedSettingList.Clear();
+            DropPendingChanges();
             GetAdapterSettings();
+        }
+
+        private void DropPendingChanges()
+        {
+            m_AdapterSettings.m_ModifiedSettingList.Clear();
             SetControlEnabled(ApplyChanges, false);
             SetControlEnabled(DiscardChanges, false);
         }
@@ -215,8 +218,8 @@ namespace Intel.Network
             }
 
             // Informative messages are shown in the form GetWarningMessage passes on to the user.
-            string strWarning = CommonCode.GetWarningMessage(Result);
-            if (CommonCode.GetInformativeMessages(Result).Count != 0 && strWarning != null)
+            string strWarning = CommonCode.GetInformativeMessages(Result).Count != 0 ? CommonCode.GetWarningMessage(Result) : null;
+            if (strWarning != null)
             {
                 ShowMessage(strWarning, strSettingName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

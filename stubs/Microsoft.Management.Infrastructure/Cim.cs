@@ -51,9 +51,17 @@ namespace Microsoft.Management.Infrastructure
     {
         private object m_Value;
 
-        public string Name { get; protected set; }
-        public CimType CimType { get; protected set; }
-        public CimFlags Flags { get; protected set; }
+        internal CimNamedValue(string name, object value, CimType type, CimFlags flags)
+        {
+            Name = name;
+            CimType = type;
+            Flags = flags;
+            Value = value;
+        }
+
+        public string Name { get; private set; }
+        public CimType CimType { get; private set; }
+        public CimFlags Flags { get; private set; }
 
         public object Value
         {
@@ -104,13 +112,7 @@ namespace Microsoft.Management.Infrastructure
 
     public class CimProperty : CimNamedValue
     {
-        internal CimProperty(string name, object value, CimType type, CimFlags flags)
-        {
-            Name = name;
-            CimType = type;
-            Flags = flags;
-            Value = value;
-        }
+        internal CimProperty(string name, object value, CimType type, CimFlags flags) : base(name, value, type, flags) { }
 
         public static CimProperty Create(string name, object value, CimFlags flags)
         {
@@ -120,14 +122,11 @@ namespace Microsoft.Management.Infrastructure
 
     public class CimMethodParameter : CimNamedValue
     {
+        private CimMethodParameter(string name, object value, CimFlags flags) : base(name, value, TypeOf(value), flags) { }
+
         public static CimMethodParameter Create(string name, object value, CimFlags flags)
         {
-            var Parameter = new CimMethodParameter();
-            Parameter.Name = name;
-            Parameter.CimType = TypeOf(value);
-            Parameter.Flags = flags;
-            Parameter.Value = value;
-            return Parameter;
+            return new CimMethodParameter(name, value, flags);
         }
     }
 
