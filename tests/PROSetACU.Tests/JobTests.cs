@@ -175,6 +175,9 @@ namespace PROSetACU.Tests
                 Assert.True(Window.ApplyChanges.Enabled && Window.DiscardChanges.Enabled);
                 Select(Window, "Receive Buffers");
                 Find<NumericUpDown>(Window, "ASnumUpDown").Value = 130;
+                Select(Window, "Locally Administered Address");
+                Find<TextBox>(Window, "ASTextBox").Text = "00AA";
+                Find<TextBox>(Window, "ASTextBox").Text = "00AA11BB22CC";
                 Select(Window, "SR-IOV");
                 Find<ComboBox>(Window, "AScomboBox").SelectedItem = "Disabled";
 
@@ -186,6 +189,7 @@ namespace PROSetACU.Tests
                 Assert.Equal(OutputMessages.ACURebootRequired, Shown[3]);
                 Assert.Equal(0L, Stored("*SRIOV").CimInstanceProperties["RegistryValue"].Value);
                 Assert.Equal(1514L, Stored("*JumboPacket").CimInstanceProperties["RegistryValue"].Value);
+                Assert.Equal("00AA11BB22CC", Stored("NetworkAddress").CimInstanceProperties["RegistryValue"].Value);
                 Assert.Equal(2, Settings(Window).m_ModifiedSettingList.Count);
                 Assert.True(Window.ApplyChanges.Enabled);
                 Assert.Equal("Disabled", Find<ComboBox>(Window, "AScomboBox").SelectedItem);
