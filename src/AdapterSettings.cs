@@ -241,8 +241,8 @@ namespace Intel.Network
                         { continue; }
 
                         // DescriptionMap and PossibleValues are parallel arrays; the same index
-                        // gives the display text and its value.
-                        int comboboxIndex = PROSet.ComboBoxAddItems(AScomboBox, m_strAdapterSettingDescriptionMapValues[iValueCount]);
+                        // gives the display text and its value, or the value as text past the map.
+                        int comboboxIndex = PROSet.ComboBoxAddItems(AScomboBox, GetDescriptionMapValueFromPossibleValue(m_PossibleValueArray[iValueCount]));
                         if (m_PossibleValueArray[iValueCount] == (long)m_ciAdapterSetting.CimInstanceProperties["RegistryValue"].Value)
                         {
                             PROSet.ComboboxSelectedIndex(AScomboBox, comboboxIndex);
@@ -470,7 +470,7 @@ namespace Intel.Network
 
             // Maps the chosen text back to its value. For example, with DescriptionMap
             // {"Disabled","Enabled"} and PossibleValues {0,1}, choosing "Enabled" records 1.
-            int iIndex = Array.FindIndex(m_strAdapterSettingDescriptionMapValues, delegate (string x) { return x.Equals(AScomboBox.SelectedItem.ToString()); });
+            int iIndex = Array.FindIndex(m_PossibleValueArray, delegate (long x) { return GetDescriptionMapValueFromPossibleValue(x).Equals(AScomboBox.SelectedItem.ToString()); });
             if (iIndex > -1)
             {
                 UpdateModifedSettingList("RegistryValue", m_PossibleValueArray[iIndex]);
@@ -546,10 +546,13 @@ namespace Intel.Network
                             {
                                 strRegKeyword = "*QOS";
                             }
+                            Microsoft.Win32.RegistryKey NdiParamsKey = SettingKeyParams;
                             SettingKeyParams = SettingKeyParams.OpenSubKey(strRegKeyword);
+                            NdiParamsKey.Close();
                             if (null != SettingKeyParams)
                             {
                                 object objDefValue = SettingKeyParams.GetValue("default");
+                                SettingKeyParams.Close();
                                 if (objDefValue != null)
                                 {
                                     strDefaultValue = objDefValue.ToString();
@@ -567,7 +570,9 @@ namespace Intel.Network
                             }
                         }
                     }
+                    underKeys.Close();
                 }
+                KeyInterface.Close();
             }
 
             return strDefaultValue;
@@ -719,6 +724,11 @@ namespace Intel.Network
 
             m_strValueSelected = ASnumUpDown.Value.ToString();
             UpdateModifedSettingList("RegistryValue", ASnumUpDown.Value);
+            // A refill only shows the stored value; the partner follows user edits alone.
+            if (m_bNoModify)
+            {
+                return;
+            }
 
             bool bVMQVPortsModified = true;
             if (m_ciAdapterSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("*NumVFs"))

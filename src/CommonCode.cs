@@ -107,21 +107,18 @@ namespace Intel.Network
         /// <returns>A sorted array of CIM Instance objects</returns>
         public static CimInstance[] Sort(CimInstance[] Source, string Property)
         {
-            // SortedList throws ArgumentException on a duplicate key, so two instances with the
-            // same property text cannot both be sorted. Keys sort by string, so "10" comes before
-            // "9".
-            SortedList<string, CimInstance> SortedList = new SortedList<string, CimInstance>();
+            // Instances with the same property text keep their order. Keys sort by string, so "10"
+            // comes before "9".
+            List<KeyValuePair<string, CimInstance>> SortedList = new List<KeyValuePair<string, CimInstance>>();
             foreach (CimInstance Obj in Source)
             {
                 // we can't know if the CimProperty is a value we need to parse a certain way, so we will assume 
                 // it is just a string
                 string PropertyString = Obj.CimInstanceProperties[Property].Value.ToString();
-                SortedList.Add(PropertyString, Obj);
+                SortedList.Add(new KeyValuePair<string, CimInstance>(PropertyString, Obj));
             }
-            CimInstance[] SortedArray = new CimInstance[SortedList.Keys.Count];
-            // Values come out in key order, so the array length always equals the number of
-            // distinct keys, which is also the input length.
-            SortedList.Values.CopyTo(SortedArray, 0);
+            // Values come out in key order, one for each input instance.
+            CimInstance[] SortedArray = SortedList.OrderBy(x => x.Key).Select(x => x.Value).ToArray();
             return SortedArray;
         }
 
@@ -559,7 +556,9 @@ namespace Intel.Network
                         return returnValue;
                     }
                     // Descends into this child; a non-null result ends the search at once.
-                    returnValue = GetIscsiInitiatorKey(returnValue, bWritable);
+                    RegistryKey subKey = returnValue;
+                    returnValue = GetIscsiInitiatorKey(subKey, bWritable);
+                    subKey.Close();
                     if (returnValue != null)
                     {
                         return returnValue;
@@ -587,7 +586,9 @@ namespace Intel.Network
                     {
                         return returnValue;
                     }
-                    returnValue = CheckISCSIInitiator(returnValue);
+                    RegistryKey subKey = returnValue;
+                    returnValue = CheckISCSIInitiator(subKey);
+                    subKey.Close();
                     if (returnValue != null)
                     {
                         return returnValue;

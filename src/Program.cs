@@ -66,9 +66,14 @@ namespace Intel.Network {
 
 					mutexInstance.ReleaseMutex();
 				} else {
-					// Takes the first process by that name; this may be the current process
-					// itself, whose main window handle can be zero.
-					mainWindowHandle = Process.GetProcessesByName("PROSetACU")[0].MainWindowHandle;
+					// Takes the window of another process running under this process's own name.
+					Process currentProcess = Process.GetCurrentProcess();
+					mainWindowHandle = IntPtr.Zero;
+					foreach (Process process in Process.GetProcessesByName(currentProcess.ProcessName)) {
+						if (process.Id != currentProcess.Id && process.MainWindowHandle != IntPtr.Zero) {
+							mainWindowHandle = process.MainWindowHandle;
+						}
+					}
 					SetForegroundWindow(mainWindowHandle);
 					if (IsIconic(mainWindowHandle)) {
 						// 9 is SW_RESTORE, bringing a minimized window back.

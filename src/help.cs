@@ -124,7 +124,7 @@ namespace Intel.Network {
                 {"*IPSecOffv4", "its:" + gIntelNetworkInstallDir + sPROSetPath + "core" + sDoc2Use + "adapter_adv_offload_ip_security.htm"},
                 {"IPSecOffv4", "its:" + gIntelNetworkInstallDir + sPROSetPath + "core" + sDoc2Use + "adapter_adv_offload_ip_security.htm"},
                 {"IPSecEnabled", "its:" + gIntelNetworkInstallDir + sPROSetPath + "core" + sDoc2Use + "adapter_adv_offload_ip_security.htm"},
-                {"ChecksumRxTcp", "its:" + gIntelNetworkInstallDir + sPROSetPath + "core" + sDoc2Use + "dapter_adv_offload_rx_tcp_checksum.htm"},
+                {"ChecksumRxTcp", "its:" + gIntelNetworkInstallDir + sPROSetPath + "core" + sDoc2Use + "adapter_adv_offload_rx_tcp_checksum.htm"},
                 {"TcpSegmentation", "its:" + gIntelNetworkInstallDir + sPROSetPath + "core" + sDoc2Use + "adapter_adv_offload_tcp_segmentation.htm"},
                     {"*LsoV2IPv4", "its:" + gIntelNetworkInstallDir + sPROSetPath + "core" + sDoc2Use + "adapter_adv_offload_tcp_segmentation.htm"},
                     {"*LsoV1IPv4", "its:" + gIntelNetworkInstallDir + sPROSetPath + "core" + sDoc2Use + "adapter_adv_offload_tcp_segmentation.htm"},
@@ -256,6 +256,7 @@ namespace Intel.Network {
                 if (oValue != null) {
                     rVal = oValue.ToString();
                 }
+                myRegKey.Close();
             }
 
             return rVal;

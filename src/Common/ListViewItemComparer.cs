@@ -35,16 +35,16 @@ namespace Common
             string[] Item2BreakDown = item2.SubItems[col].Text.Split('.');
             // Dot-separated parts compare as numbers, first unequal part deciding: "2.10" sorts
             // after "2.9" since 10 > 9.
-            for (int i = 0; i < Item1BreakDown.Count(); i++)
+            for (int i = 0; i < Math.Max(Item1BreakDown.Length, Item2BreakDown.Length); i++)
             {
-                if (i < Item2BreakDown.Length && Decimal.TryParse(Item1BreakDown[i], out Num1) && Decimal.TryParse(Item2BreakDown[i], out Num2))
+                if (i < Item1BreakDown.Length && i < Item2BreakDown.Length && Decimal.TryParse(Item1BreakDown[i], out Num1) && Decimal.TryParse(Item2BreakDown[i], out Num2))
                 {
                     returnVal = Decimal.Compare(Num1, Num2);
                 }
                 else
                 {
-                    // A non-numeric part, or the second value having fewer parts, compares the
-                    // whole texts instead.
+                    // A non-numeric part, or either value having fewer parts, compares the whole
+                    // texts instead.
                     returnVal = string.Compare(item1.SubItems[col].Text, item2.SubItems[col].Text);
                 }
                 if (returnVal != 0)

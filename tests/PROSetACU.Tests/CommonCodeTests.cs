@@ -96,7 +96,7 @@ namespace PROSetACU.Tests
             CimInstance[] Sorted = CommonCode.Sort(Settings, "RegistryKeyword");
             Assert.Equal(Settings.Select(x => x.CimInstanceProperties["RegistryKeyword"].Value.ToString()).OrderBy(x => x, StringComparer.CurrentCulture),
                 Sorted.Select(x => x.CimInstanceProperties["RegistryKeyword"].Value.ToString()));
-            Assert.Throws<ArgumentException>(() => CommonCode.Sort(Settings, "ParentType"));
+            Assert.Equal(Settings, CommonCode.Sort(Settings, "ParentType"));
 
             Assert.Same(Sorted[0], CommonCode.First(Sorted));
             Assert.Null(CommonCode.First(new CimInstance[0]));

@@ -132,6 +132,16 @@ namespace PROSetACU.Tests
                 Assert.True(ProfileDefault.Visible);
                 Assert.Equal("8 Queues", ProfileDefault.Text);
 
+                // A value past the DescriptionMap is listed as its number, and choosing it maps back.
+                Window.m_AdapterSettingObjects.Single(x => x.CimInstanceProperties["RegistryKeyword"].Value.Equals("*PriorityVLANTag"))
+                    .CimInstanceProperties["DescriptionMap"].Value = new[] { "Disabled", "Priority", "VLAN" };
+                Select(Window, "Packet Priority & VLAN");
+                Assert.Equal(new object[] { "3", "Disabled", "Priority", "VLAN" }, Combo.Items.Cast<object>());
+                Assert.Equal("3", Combo.SelectedItem);
+                Combo.SelectedItem = "VLAN";
+                Combo.SelectedItem = "3";
+                Assert.Empty(Settings(Window).m_ModifiedSettingList);
+
                 Select(Window, "Receive Buffers");
                 Assert.True(Number.Visible && !Combo.Visible);
                 Assert.Equal(new[] { 128m, 4096m, 8m, 512m }, new[] { Number.Minimum, Number.Maximum, Number.Increment, Number.Value });
@@ -275,6 +285,10 @@ namespace PROSetACU.Tests
                 Raise(Ports, "OnColumnClick", new ColumnClickEventArgs(1));
                 Assert.Equal(new[] { "1000", "443", "80", "9" }, Listed());
 
+                // A value with fewer dotted parts sorts before, never equal to, a longer one.
+                var Comparer = new Common.ListViewItemComparer(0, SortOrder.Ascending);
+                Assert.Equal(new[] { -1, 1 }, new[] { Comparer.Compare(new ListViewItem("1.2"), new ListViewItem("1.2.3")), Comparer.Compare(new ListViewItem("1.2.3"), new ListViewItem("1.2")) }.Select(Math.Sign));
+
                 Raise(Ports, "OnColumnClick", new ColumnClickEventArgs(0));
                 Assert.Equal(CheckBoxState.CheckedNormal, Ports.HeaderCheckbox);
                 Assert.All(Ports.Items.Cast<ListViewItem>(), x => Assert.True(x.Checked));
@@ -334,6 +348,7 @@ namespace PROSetACU.Tests
             using (PROSet Window = OpenWindow())
             {
                 Assert.Equal(@"its:C:\Program Files\ACU\PROSet\Hlp\core_enu.chm::/adapter_adv_flow_control_v.htm", Help.m_Help["*flowcontrol"]);
+                Assert.EndsWith("::/adapter_adv_offload_rx_tcp_checksum.htm", Help.m_Help["ChecksumRxTcp"]);
                 using (RegistryKey Dmix = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Intel\NETWORK_SERVICES\DMIX", true))
                 {
                     Dmix.SetValue("LocalLanguage", "DEU");
