@@ -39,7 +39,7 @@ namespace Intel.Network {
 					if (dmixKey != null) {
 						// A missing value converts to 0 and so fails the build check.
 						int installedOSBuild = Convert.ToInt32(dmixKey.GetValue("OSBuildNumber"));
-						if (installedOSBuild < 17682) {
+						if (installedOSBuild < Constants.WINDOWS10RS5) {
 							MessageBox.Show(OutputMessages.ACUNoOSSupport, "Intel® PROSet Adapter Configuration Utility", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							dmixKey.Close();
 							return;
@@ -76,8 +76,8 @@ namespace Intel.Network {
 					}
 					SetForegroundWindow(mainWindowHandle);
 					if (IsIconic(mainWindowHandle)) {
-						// 9 is SW_RESTORE, bringing a minimized window back.
-						ShowWindow(mainWindowHandle, 9);
+						// Brings a minimized window back.
+						ShowWindow(mainWindowHandle, Constants.SW_RESTORE_PROSet);
 					}
 				}
 			}
