@@ -202,7 +202,7 @@ namespace Intel.Network
                     // MessageAction is compared as text, so the check holds whatever integer type
                     // the service boxes. Only the first stop message (action 1) is returned; null
                     // if none.
-                    if (MessageClass.CimInstanceProperties["MessageAction"].Value.ToString().Equals(1.ToString()))
+                    if (MessageClass.CimInstanceProperties["MessageAction"].Value.ToString().Equals(Constants.DMIX_MESSAGE_STOP.ToString()))
                     {
                         Message = MessageClass;
                         break;
@@ -230,7 +230,7 @@ namespace Intel.Network
                     // Action 3 marks informative messages. Unlike GetStopMessage, every match is
                     // collected, in reply order, and an empty list is returned when there are
                     // none.
-                    if (MessageClass.CimInstanceProperties["MessageAction"].Value.ToString().Equals(3.ToString()))
+                    if (MessageClass.CimInstanceProperties["MessageAction"].Value.ToString().Equals(Constants.DMIX_MESSAGE_INFORMATIONAL.ToString()))
                     {
                         InformativeMessages.Add(MessageClass);
                     }
@@ -255,7 +255,7 @@ namespace Intel.Network
                 foreach (CimInstance MessageClass in (CimInstance[])MessageArray)
                 {
                     // Action 2 marks question messages. All matches are collected, in reply order.
-                    if (MessageClass.CimInstanceProperties["MessageAction"].Value.ToString().Equals(2.ToString()))
+                    if (MessageClass.CimInstanceProperties["MessageAction"].Value.ToString().Equals(Constants.DMIX_MESSAGE_QUESTION.ToString()))
                     {
                         QuestionMessages.Add(MessageClass);
                     }
@@ -280,15 +280,15 @@ namespace Intel.Network
                     var ErrorCode = MessageClass.CimInstanceProperties["ErrorCode"].Value.ToString();
 
                     // only messages with these IDs are passed on to the user
-                    if (!ErrorCode.Equals(872415240.ToString()) &&
-                        !ErrorCode.Equals(872415455.ToString()) &&
-                        !ErrorCode.Equals(822083808.ToString()) &&
-                        !ErrorCode.Equals(872415454.ToString()) &&
-                        !ErrorCode.Equals(872415465.ToString()) &&
-                        !ErrorCode.Equals(603980019.ToString()) &&
-                        !ErrorCode.Equals(603980022.ToString()) &&
-                        !ErrorCode.Equals(603980021.ToString()) &&
-                        !ErrorCode.Equals(603980024.ToString())
+                    if (!ErrorCode.Equals(Constants.DMIX_MESSAGE_REBOOT_GENERIC.ToString()) &&
+                        !ErrorCode.Equals(Constants.DMIX_MESSAGE_REBOOT_SRIOV.ToString()) &&
+                        !ErrorCode.Equals(Constants.DMIX_MESSAGE_TEAMING_IWARP_NOT_COMPATIBLE.ToString()) &&
+                        !ErrorCode.Equals(Constants.DMIX_MESSAGE_PREFERRED_NUMA_NODE_SETTING.ToString()) &&
+                        !ErrorCode.Equals(Constants.DMIX_MESSAGE_NETWORK_DIRECT_DISABLED.ToString()) &&
+                        !ErrorCode.Equals(Constants.DMIX_MESSAGE_SETTING_DUPLICATE_ENTRY.ToString()) &&
+                        !ErrorCode.Equals(Constants.DMIX_MESSAGE_RDMA_PERFORMANCE_WARN.ToString()) &&
+                        !ErrorCode.Equals(Constants.DMIX_MESSAGE_MAXVF_UPDATED.ToString()) &&
+                        !ErrorCode.Equals(Constants.DMIX_MESSAGE_SELECTIVE_SUSPEND_WARN.ToString())
                         )
                     {
                         continue;
@@ -312,9 +312,9 @@ namespace Intel.Network
                     // For these three codes, the cut point moves to the first "Do", or to "Would"
                     // if there is no "Do". The blank-line position is then ignored. If neither
                     // word occurs, Index is -1 and the whole text is kept.
-                    if (ErrorCode.Equals(872415454.ToString()) ||
-                        ErrorCode.Equals(822083808.ToString()) ||
-                        ErrorCode.Equals(603980021.ToString()))
+                    if (ErrorCode.Equals(Constants.DMIX_MESSAGE_PREFERRED_NUMA_NODE_SETTING.ToString()) ||
+                        ErrorCode.Equals(Constants.DMIX_MESSAGE_TEAMING_IWARP_NOT_COMPATIBLE.ToString()) ||
+                        ErrorCode.Equals(Constants.DMIX_MESSAGE_MAXVF_UPDATED.ToString()))
                     {
                         Index = (MessageText.IndexOf("Do") == -1) ? MessageText.IndexOf("Would") : MessageText.IndexOf("Do");
                     }
@@ -349,7 +349,7 @@ namespace Intel.Network
                 {
                     // True if any message carries this code. The loop does not stop at the first
                     // hit, but the result is the same.
-                    if (MessageClass.CimInstanceProperties["ErrorCode"].Value.ToString().Equals(872415409.ToString()))
+                    if (MessageClass.CimInstanceProperties["ErrorCode"].Value.ToString().Equals(Constants.DMIX_MESSAGE_SETTING_UNCHANGED.ToString()))
                     {
                         SettingUnchanged = true;
                     }
@@ -886,7 +886,7 @@ namespace Intel.Network
         }
 
         /// <summary>
-        /// Moves every adapter whose state is 3 from AdapterList into ErrorObjects. Both lists are
+        /// Moves every adapter in recovery mode from AdapterList into ErrorObjects. Both lists are
         /// changed in place.
         /// </summary>
         public static void CheckForRecoveryMode(IntelNetWMIQuery IntelNetQueryObject, List<object> ErrorObjects, List<CimInstance> AdapterList)
@@ -907,7 +907,7 @@ namespace Intel.Network
                         MethodParams.Add(CimMethodParameter.Create("Adapter", Adapter.CimInstanceProperties["DeviceID"].Value.ToString(), CimFlags.In));
                         var MethodResult = IntelNetQueryObject.InvokeMethod(ServiceObj, "GetAdapterState", MethodParams, -1);
                         long State = (long)MethodResult.OutParameters["State"].Value;
-                        if (State == 3)
+                        if (State == Constants.NCS_ADAPTER_STATE_RECOVERY_MODE)
                         {
                             ErrorObjects.Add(Adapter);
                             // Removing shifts later items down one place.
