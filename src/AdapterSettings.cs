@@ -236,8 +236,8 @@ namespace Intel.Network
                         // For PerformanceProfile, the possible values 1 and 99 are listed only
                         // when they are already the current value.
                         if ((m_ciAdapterSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("PerformanceProfile")) && 
-                                ((m_PossibleValueArray[iValueCount] == 1 && ((long)m_ciAdapterSetting.CimInstanceProperties["RegistryValue"].Value != 1)) || 
-                                (m_PossibleValueArray[iValueCount] == 99 && ((long)m_ciAdapterSetting.CimInstanceProperties["RegistryValue"].Value != 99))))
+                                ((m_PossibleValueArray[iValueCount] == Constants.ADAPTER_SETTING_PROFILE_CUSTOM_SETTINGS && ((long)m_ciAdapterSetting.CimInstanceProperties["RegistryValue"].Value != Constants.ADAPTER_SETTING_PROFILE_CUSTOM_SETTINGS)) || 
+                                (m_PossibleValueArray[iValueCount] == Constants.ADAPTER_SETTING_PROFILE_USE_CUSTOM_SETTINGS && ((long)m_ciAdapterSetting.CimInstanceProperties["RegistryValue"].Value != Constants.ADAPTER_SETTING_PROFILE_USE_CUSTOM_SETTINGS))))
                         { continue; }
 
                         // DescriptionMap and PossibleValues are parallel arrays; the same index
@@ -390,7 +390,7 @@ namespace Intel.Network
             CimInstance CimInstance_DCB = Array.Find(m_PROSet.m_AdapterSettingObjects, dcb => dcb.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("DCB"));
 
             // With DCB at 1, flow control and priority/VLAN tagging cannot be edited.
-            if (CimInstance_DCB != null && ((long)CimInstance_DCB.CimInstanceProperties["RegistryValue"].Value == 1))
+            if (CimInstance_DCB != null && ((long)CimInstance_DCB.CimInstanceProperties["RegistryValue"].Value == Constants.ADAPTER_SETTING_DCB_SWITCH_SETTINGS_REGISTRY_VALUE))
             {
                 if ((m_ciAdapterSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("*FlowControl"))
                     || (m_ciAdapterSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("*PriorityVLANTag")))
@@ -404,7 +404,7 @@ namespace Intel.Network
 
             // LLI ports can be edited only while EnableLLI is 1. A missing EnableLLI setting
             // leaves them editable.
-            if (CimInstance_LLIPorts != null && ((long)CimInstance_LLIPorts.CimInstanceProperties["RegistryValue"].Value != 1))
+            if (CimInstance_LLIPorts != null && ((long)CimInstance_LLIPorts.CimInstanceProperties["RegistryValue"].Value != Constants.ADAPTER_SETTING_LLI_PORT_BASED_REGISTRY_VALUE))
             {
                 if (m_ciAdapterSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("LLIPorts"))
                 {
@@ -418,7 +418,7 @@ namespace Intel.Network
             CimInstance CimInstance_VMQ = Array.Find(m_PROSet.m_AdapterSettingObjects, vmq => vmq.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("*VMQ"));
             // *SRIOV is locked while *VMQ is 0, and *NumVFs and VMQueues are locked while *SRIOV
             // is 0.
-            if ((CimInstance_VMQ != null && (long)CimInstance_VMQ.CimInstanceProperties["RegistryValue"].Value == 0))
+            if ((CimInstance_VMQ != null && (long)CimInstance_VMQ.CimInstanceProperties["RegistryValue"].Value == Constants.ADAPTER_SETTING_VMQ_DISABLED_REGISTRY_VALUE))
             {
                 if ((m_ciAdapterSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("*SRIOV")))
                 {
@@ -429,7 +429,7 @@ namespace Intel.Network
             }
 
             CimInstance CimInstance_SRIOV = Array.Find(m_PROSet.m_AdapterSettingObjects, srv => srv.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("*SRIOV"));
-            if ((CimInstance_SRIOV != null && (long)CimInstance_SRIOV.CimInstanceProperties["RegistryValue"].Value == 0))
+            if ((CimInstance_SRIOV != null && (long)CimInstance_SRIOV.CimInstanceProperties["RegistryValue"].Value == Constants.ADAPTER_SETTING_SRIOV_DISABLED_REGISTRY_VALUE))
             {
                 if ((m_ciAdapterSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("*NumVFs")) 
                     || (m_ciAdapterSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("VMQueues")))
