@@ -400,11 +400,11 @@ namespace Intel.Network
                 }
             }
 
-            CimInstance CimInstance_LLIPorts = Array.Find(m_PROSet.m_AdapterSettingObjects, lli => lli.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("EnableLLI"));
+            CimInstance CimInstance_EnableLLI = Array.Find(m_PROSet.m_AdapterSettingObjects, lli => lli.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("EnableLLI"));
 
             // LLI ports can be edited only while EnableLLI is 1. A missing EnableLLI setting
             // leaves them editable.
-            if (CimInstance_LLIPorts != null && ((long)CimInstance_LLIPorts.CimInstanceProperties["RegistryValue"].Value != Constants.ADAPTER_SETTING_LLI_PORT_BASED_REGISTRY_VALUE))
+            if (CimInstance_EnableLLI != null && ((long)CimInstance_EnableLLI.CimInstanceProperties["RegistryValue"].Value != Constants.ADAPTER_SETTING_LLI_PORT_BASED_REGISTRY_VALUE))
             {
                 if (m_ciAdapterSetting.CimInstanceProperties["RegistryKeyword"].Value.ToString().Equals("LLIPorts"))
                 {

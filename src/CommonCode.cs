@@ -682,12 +682,12 @@ namespace Intel.Network
             // Version is read as "major.minor.build". For "6.3.9600", Version[0] is "6" and
             // Version[1] is "3".
             string[] Version = ((string)OperatingSystem.CimInstanceProperties["Version"].Value).Split('.');
-            var IsServer = false;
+            var IsWorkstation = false;
             // The unboxing cast needs ProductType to arrive as uint; another boxed type throws
             // InvalidCastException.
             if (((uint)OperatingSystem.CimInstanceProperties["ProductType"].Value) == 1)
             {
-                IsServer = true;
+                IsWorkstation = true;
             }
             // Only majors "10" and "6", and minors 1 to 3 under "6", are mapped. Any other version
             // gives Uknown.
@@ -696,7 +696,7 @@ namespace Intel.Network
 
                 case "10":
                     {
-                        if (IsServer)
+                        if (IsWorkstation)
                         {
                             OSVersionReturn = OSVersion.Win10;
                         }
@@ -713,7 +713,7 @@ namespace Intel.Network
                         {
                             case "1":
                                 {
-                                    if (IsServer)
+                                    if (IsWorkstation)
                                     {
                                         OSVersionReturn = OSVersion.Win7;
                                     }
@@ -725,7 +725,7 @@ namespace Intel.Network
                                 }
                             case "2":
                                 {
-                                    if (IsServer)
+                                    if (IsWorkstation)
                                     {
                                         OSVersionReturn = OSVersion.Win8;
                                     }
@@ -737,7 +737,7 @@ namespace Intel.Network
                                 }
                             case "3":
                                 {
-                                    if (IsServer)
+                                    if (IsWorkstation)
                                     {
                                         OSVersionReturn = OSVersion.Win8_1;
                                     }
@@ -861,9 +861,9 @@ namespace Intel.Network
             {
                 // Capabilities must arrive as UInt16[], or the cast throws. A null array makes the
                 // List constructor throw.
-                List<UInt16> ProfileList = new List<UInt16>((UInt16[])ciAdapter.CimInstanceProperties["Capabilities"].Value);
+                List<UInt16> CapabilityList = new List<UInt16>((UInt16[])ciAdapter.CimInstanceProperties["Capabilities"].Value);
                 // iCapability is cut to 16 bits, so 65537 is tested as 1.
-                return ProfileList.Contains((UInt16)iCapability);
+                return CapabilityList.Contains((UInt16)iCapability);
             }
             return false;
         }

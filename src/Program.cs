@@ -27,14 +27,14 @@ namespace Intel.Network {
 				return;
 			}
 
-			bool mutex;
+			bool createdNew;
 			IntPtr mainWindowHandle;
 			bool CorrectVersion = true;
 
 			// The named mutex is owned only by the first instance; a second launch gets false and
 			// activates that instance's window instead of starting.
-			using (Mutex mutexInstance = new Mutex(true, "Intel® PROSet Adapter Configuration Utility", out mutex)) {
-				if (mutex) {
+			using (Mutex mutexInstance = new Mutex(true, "Intel® PROSet Adapter Configuration Utility", out createdNew)) {
+				if (createdNew) {
 					RegistryKey dmixKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Intel\NETWORK_SERVICES\DMIX");
 					if (dmixKey != null) {
 						// A missing value converts to 0 and so fails the build check.
