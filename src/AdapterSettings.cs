@@ -1112,7 +1112,7 @@ namespace Intel.Network
                 if ((bool)(m_ciAdapterSetting.CimInstanceProperties["Writable"].Value))
 
                 {
-                    Help.PrintHelpURLText(m_strSelectedRegistryKeyword); ;
+                    Help.PrintHelpURLText(m_strSelectedRegistryKeyword);
                 }
                 else
                 {
