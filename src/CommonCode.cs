@@ -109,16 +109,16 @@ namespace Intel.Network
         {
             // Instances with the same property text keep their order. Keys sort by string, so "10"
             // comes before "9".
-            List<KeyValuePair<string, CimInstance>> SortedList = new List<KeyValuePair<string, CimInstance>>();
+            List<KeyValuePair<string, CimInstance>> KeyedInstances = new List<KeyValuePair<string, CimInstance>>();
             foreach (CimInstance Obj in Source)
             {
                 // we can't know if the CimProperty is a value we need to parse a certain way, so we will assume 
                 // it is just a string
                 string PropertyString = Obj.CimInstanceProperties[Property].Value.ToString();
-                SortedList.Add(new KeyValuePair<string, CimInstance>(PropertyString, Obj));
+                KeyedInstances.Add(new KeyValuePair<string, CimInstance>(PropertyString, Obj));
             }
             // Values come out in key order, one for each input instance.
-            CimInstance[] SortedArray = SortedList.OrderBy(x => x.Key).Select(x => x.Value).ToArray();
+            CimInstance[] SortedArray = KeyedInstances.OrderBy(x => x.Key).Select(x => x.Value).ToArray();
             return SortedArray;
         }
 
